@@ -123,7 +123,7 @@ public class JobTests : GameTest
         Run("press balcha 0 0");
         foreach (var grass in Numbered("grass", 67)) Run("touch balcha \"" + grass + "\"");
         Run("release");
-        Assert.False(Numbered("grass", 67).Any(g => Obj(g).activeSelf));
+        Assert.DoesNotContain(Numbered("grass", 67), g => Obj(g).activeSelf);
         Assert.False(Sprite("balcha"));
         Run("press bowl-back 0 0");
         foreach (var grain in Numbered("partical", 29)) Run("touch \"" + grain + "\" bowl-back");

@@ -106,7 +106,7 @@ public class RuleTests : GameTest
         Run("press \"body duck 1\" 0 0", "release");
         Obj("body duck 1").GetComponent<BoxCollider>().enabled = true;
         Run("press \"body duck 1\" 0 0", "release");
-        Assert.Single(printed.ToString().Split('\n').Where(l => l.StartsWith("flying to Ground")));
+        Assert.Single(printed.ToString().Split('\n'), l => l.StartsWith("flying to Ground"));
     }
 
     [Fact]
