@@ -32,17 +32,7 @@ public class Host
         bool quit = false;
         Application.quitting += () => quit = true;
         string line;
-        while (!quit && (line = Console.ReadLine()) != null)
-        {
-            try
-            {
-                host.Run(line);
-            }
-            catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException)
-            {
-                Console.WriteLine("Can't read: " + line);
-            }
-        }
+        while (!quit && (line = Console.ReadLine()) != null) host.Run(line);
     }
 
     /// <summary>Starts in MainScene, build index 0.</summary>
