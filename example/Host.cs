@@ -59,7 +59,8 @@ public class Host
                 break;
             case "press":
                 Input.mousePosition = Mouse(words[2], words[3]);
-                pressed = Touchable(Named(words[1])) ? Named(words[1]) : null;
+                pressed = Named(words[1]);
+                if (!Touchable(pressed)) pressed = null;
                 pressed?.SendMessage("OnMouseDown");
                 break;
             case "drag":
@@ -104,7 +105,8 @@ public class Host
             .Any(script => Engine.Alive(script) && Engine.Call(script, method))) Console.WriteLine("No script has " + method);
     }
 
-    static GameObject Named(string name)
+    /// <summary>The object of that name: the active one, else an inactive one, else a new placeholder.</summary>
+    public static GameObject Named(string name)
     {
         return GameObject.Find(name) ?? Engine.Named(name);
     }
@@ -158,7 +160,7 @@ public class Host
         Named(name).GetComponent<T>().enabled = false;
     }
 
-    static IEnumerable<string> Numbered(string prefix, int count)
+    public static IEnumerable<string> Numbered(string prefix, int count)
     {
         return Enumerable.Range(0, count).Select(i => prefix + " (" + i + ")");
     }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -34,7 +33,7 @@ public abstract class GameTest : IDisposable
 
     protected static GameObject Obj(string name)
     {
-        return GameObject.Find(name) ?? Engine.Named(name);
+        return Host.Named(name);
     }
 
     protected static bool Sprite(string name)
@@ -47,15 +46,10 @@ public abstract class GameTest : IDisposable
         return Obj(name).transform.position;
     }
 
-    protected static IEnumerable<string> Numbered(string prefix, int count)
-    {
-        return Enumerable.Range(0, count).Select(i => prefix + " (" + i + ")");
-    }
-
     /// <summary>Drags the 11 fence pieces of scene 2, in order, onto their hint hands.</summary>
     protected void BuildFence()
     {
-        foreach (var fence in Numbered("left-fence", 2).Concat(Numbered("front-fence", 6)).Concat(Numbered("right-fence", 3)))
+        foreach (var fence in Host.Numbered("left-fence", 2).Concat(Host.Numbered("front-fence", 6)).Concat(Host.Numbered("right-fence", 3)))
         {
             var hand = fence.Replace("-fence (", " hand (").Replace(")", "1)");
             Run("press \"" + fence + "\" 0 0", "drag 100 50", "touch \"" + fence + "\" \"" + hand + "\"", "release", "wait 1.2");

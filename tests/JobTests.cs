@@ -121,12 +121,12 @@ public class JobTests : GameTest
         Run("load scene2", "wait 2.5");
         BuildFence();
         Run("press balcha 0 0");
-        foreach (var grass in Numbered("grass", 67)) Run("touch balcha \"" + grass + "\"");
+        foreach (var grass in Host.Numbered("grass", 67)) Run("touch balcha \"" + grass + "\"");
         Run("release");
-        Assert.DoesNotContain(Numbered("grass", 67), g => Obj(g).activeSelf);
+        Assert.DoesNotContain(Host.Numbered("grass", 67), g => Obj(g).activeSelf);
         Assert.False(Sprite("balcha"));
         Run("press bowl-back 0 0");
-        foreach (var grain in Numbered("partical", 29)) Run("touch \"" + grain + "\" bowl-back");
+        foreach (var grain in Host.Numbered("partical", 29)) Run("touch \"" + grain + "\" bowl-back");
         Run("release");
         Assert.False(Obj("duck 1").activeSelf);
         Assert.True(Obj("Duck 1 Anima").activeSelf);
@@ -139,7 +139,7 @@ public class JobTests : GameTest
     public void Scene4FiveBowlsEmptiedThenMachineRuns()
     {
         Run("load scene4", "wait 2.5");
-        foreach (var bowl in Numbered("bowl", 6).Skip(1))
+        foreach (var bowl in Host.Numbered("bowl", 6).Skip(1))
             Run("press \"" + bowl + "\" 0 0", "drag -200 100", "touch \"" + bowl + "\" machine", "release", "wait 3.2");
         Assert.True(Obj("OnBtn").GetComponent<Button>().enabled);
         Assert.Same(Obj("Main").transform, Obj("dough").transform.parent);
@@ -169,7 +169,7 @@ public class JobTests : GameTest
     {
         Run("load scene9", "wait 2.5", "click ON OnclickOnBtn", "wait 25.2", "click OFF OnClickOffBtn");
         Assert.False(Obj("Egg (1)").activeSelf);
-        foreach (var chick in Numbered("chk", 7))
+        foreach (var chick in Host.Numbered("chk", 7))
             Run("press \"" + chick + "\" 0 0", "drag 100 -100", "touch \"" + chick + "\" chicken-box-back", "release");
         Run("wait 2.2");
         Assert.Equal(-2.22, Position("chk (6)").x, 3);

@@ -60,7 +60,7 @@ public class RuleTests : GameTest
     public void Scene9DayCounterCracksAt14HatchesAt20StopsAt22()
     {
         Run("load scene9", "wait 2.5");
-        foreach (var crack in Numbered("crakes", 7)) Obj(crack).GetComponent<SpriteRenderer>().enabled = false;
+        foreach (var crack in Host.Numbered("crakes", 7)) Obj(crack).GetComponent<SpriteRenderer>().enabled = false;
         for (int i = 1; i <= 7; i++) Obj("Egg (" + i + ")").GetComponent<Animator>().enabled = false;
         Run("click ON OnclickOnBtn", "wait 14.5");
         Assert.True(Sprite("14"));
