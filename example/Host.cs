@@ -160,6 +160,17 @@ public class Host
         Named(name).GetComponent<T>().enabled = false;
     }
 
+    static void Off<T>(IEnumerable<string> names) where T : Behaviour
+    {
+        foreach (var name in names) Off<T>(name);
+    }
+
+    /// <summary>"prefix (01)", "prefix (11)" and so on: the hint hands that show where a fence piece goes.</summary>
+    static IEnumerable<string> Hints(string prefix, int count)
+    {
+        return Enumerable.Range(0, count).Select(i => prefix + " (" + i + "1)");
+    }
+
     public static IEnumerable<string> Numbered(string prefix, int count)
     {
         return Enumerable.Range(0, count).Select(i => prefix + " (" + i + ")");
@@ -174,12 +185,15 @@ public class Host
             case "MainScene":
                 Add<MainScene>(name);
                 Add<BgSoundScript>("bg_music").gameObject.GetComponent<AudioSource>().Play();
+                Off<SpriteRenderer>("title");
                 break;
             case "LoadingScene":
                 Add<LoadingScene>(name);
                 break;
             case "scene1":
                 Add<scene1>(name);
+                Off<SpriteRenderer>(new[] { "net1", "net2", "rope1", "duck traped 2", "r r 1", "r r 2", "leg-rope-front", "leg-rope-back" });
+                Off<Animator>(new[] { "duck 1", "duck 2", "duck 3" });
                 break;
             case "scene2":
                 Add<scene2>(name);
@@ -195,6 +209,9 @@ public class Host
                     Add<scene2>(grain).gameObject.tag = "particles";
                     Off<BoxCollider>(grain);
                 }
+                Off<SpriteRenderer>(new[] { "left hand (1)", "hand (1)", "balcha" }.Concat(Hints("left hand", 2)).Concat(Numbered("front hand", 6))
+                    .Concat(Hints("front hand", 6)).Concat(Numbered("right hand", 3)).Concat(Hints("right hand", 3)).Concat(Numbered("partical", 31)));
+                Off<Animator>(new[] { "duck 1", "duck 2", "duck 3", "Duck 1 Anima", "Duck 2 Anima", "Duck 3 Anima" });
                 Add<drag2>("bowl-back");
                 foreach (var grass in Numbered("grass", 67)) new GameObject(grass).tag = "grass";
                 break;
@@ -207,11 +224,13 @@ public class Host
                     if (bowl != "bowl (1)") Off<BoxCollider>(bowl);
                 }
                 Off<Button>("OnBtn");
+                Off<SpriteRenderer>(Numbered("hand", 6).Skip(2).Concat(new[] { "hand", "hand_indicator" }));
                 break;
             case "scene7":
                 Add<scene7>(name);
                 Off<Button>("OnMachine");
                 Off<Button>("OffMachine");
+                Off<SpriteRenderer>(new[] { "hand", "hand (1)", "yellow-laser", "yellow-laser (1)", "red-laser", "red-laser (1)", "cracks", "cracks (1)" });
                 break;
             case "scene9":
                 Add<scene9>(name);
@@ -222,6 +241,9 @@ public class Host
                 }
                 Off<BoxCollider>("chicken-box-back");
                 Off<Button>("OFF");
+                Off<SpriteRenderer>(Enumerable.Range(1, 22).Select(day => day.ToString()).Concat(Numbered("crakes", 7)).Concat(Numbered("chk", 7))
+                    .Concat(new[] { "hand (1)", "hand (11)", "hand (2)" }));
+                Off<Animator>(Numbered("Egg", 8).Skip(1));
                 break;
             case "scene10":
                 Add<scene10>(name);

@@ -11,7 +11,9 @@ public class JobTests : GameTest
     [Fact]
     public void TitleScreenDropsAndSpinsPlayButtonThenDucksWalk()
     {
+        Assert.False(Sprite("title"));
         Run("wait 1");
+        Assert.Contains("Play btn is Rotating", printed.ToString());
         Assert.Contains("Ad banner: Bottom", printed.ToString());
         Assert.Equal(-0.26, Position("playBtn").y, 3);
         Assert.NotEqual(0, Obj("playBtn").transform.eulerAngles.z);

@@ -35,11 +35,12 @@ public class RuleTests : GameTest
     {
         Run("load scene4", "wait 2.5", "press \"bowl (2)\" 0 0");
         Assert.Contains("bowl (2) is not active with an enabled collider", printed.ToString());
-        Assert.True(Sprite("hand (2)"));
+        Assert.False(Sprite("hand (2)"));
         Run("press \"bowl (1)\" 0 0", "touch \"bowl (1)\" machine", "release", "wait 2");
         Assert.False(Obj("bowl (2)").GetComponent<BoxCollider>().enabled);
         Run("wait 1.2");
         Assert.True(Obj("bowl (2)").GetComponent<BoxCollider>().enabled);
+        Assert.True(Sprite("hand (2)"));
         Assert.False(Obj("OnBtn").GetComponent<Button>().enabled);
     }
 
@@ -60,8 +61,6 @@ public class RuleTests : GameTest
     public void Scene9DayCounterCracksAt14HatchesAt20StopsAt22()
     {
         Run("load scene9", "wait 2.5");
-        foreach (var crack in Host.Numbered("crakes", 7)) Obj(crack).GetComponent<SpriteRenderer>().enabled = false;
-        for (int i = 1; i <= 7; i++) Obj("Egg (" + i + ")").GetComponent<Animator>().enabled = false;
         Run("click ON OnclickOnBtn", "wait 14.5");
         Assert.True(Sprite("14"));
         Assert.False(Sprite("crakes (0)"));
