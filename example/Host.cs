@@ -165,10 +165,16 @@ public class Host
         foreach (var name in names) Off<T>(name);
     }
 
-    /// <summary>"prefix (01)", "prefix (11)" and so on: the hint hands that show where a fence piece goes.</summary>
-    static IEnumerable<string> Hints(string prefix, int count)
+    /// <summary>The 11 fence pieces of scene 2, in the order they are built.</summary>
+    public static IEnumerable<string> Fence()
     {
-        return Enumerable.Range(0, count).Select(i => prefix + " (" + i + "1)");
+        return Numbered("left-fence", 2).Concat(Numbered("front-fence", 6)).Concat(Numbered("right-fence", 3));
+    }
+
+    /// <summary>The hint hand that shows where a fence piece goes: "left-fence (0)" has "left hand (01)".</summary>
+    public static string Hint(string fence)
+    {
+        return fence.Replace("-fence (", " hand (").Replace(")", "1)");
     }
 
     public static IEnumerable<string> Numbered(string prefix, int count)
@@ -197,7 +203,7 @@ public class Host
                 break;
             case "scene2":
                 Add<scene2>(name);
-                foreach (var fence in Numbered("left-fence", 2).Concat(Numbered("front-fence", 6)).Concat(Numbered("right-fence", 3)))
+                foreach (var fence in Fence())
                 {
                     Add<scene2>(fence);
                     Add<drag2>(fence);
@@ -208,9 +214,10 @@ public class Host
                 {
                     Add<scene2>(grain).gameObject.tag = "particles";
                     Off<BoxCollider>(grain);
+                    Off<SpriteRenderer>(grain);
                 }
-                Off<SpriteRenderer>(new[] { "left hand (1)", "hand (1)", "balcha" }.Concat(Hints("left hand", 2)).Concat(Numbered("front hand", 6))
-                    .Concat(Hints("front hand", 6)).Concat(Numbered("right hand", 3)).Concat(Hints("right hand", 3)).Concat(Numbered("partical", 31)));
+                Off<SpriteRenderer>(new[] { "left hand (1)", "hand (1)", "balcha" }.Concat(Numbered("front hand", 6)).Concat(Numbered("right hand", 3))
+                    .Concat(Fence().Select(Hint)));
                 Off<Animator>(new[] { "duck 1", "duck 2", "duck 3", "Duck 1 Anima", "Duck 2 Anima", "Duck 3 Anima" });
                 Add<drag2>("bowl-back");
                 foreach (var grass in Numbered("grass", 67)) new GameObject(grass).tag = "grass";

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -49,11 +48,8 @@ public abstract class GameTest : IDisposable
     /// <summary>Drags the 11 fence pieces of scene 2, in order, onto their hint hands.</summary>
     protected void BuildFence()
     {
-        foreach (var fence in Host.Numbered("left-fence", 2).Concat(Host.Numbered("front-fence", 6)).Concat(Host.Numbered("right-fence", 3)))
-        {
-            var hand = fence.Replace("-fence (", " hand (").Replace(")", "1)");
-            Run("press \"" + fence + "\" 0 0", "drag 100 50", "touch \"" + fence + "\" \"" + hand + "\"", "release", "wait 1.2");
-        }
+        foreach (var fence in Host.Fence())
+            Run("press \"" + fence + "\" 0 0", "drag 100 50", "touch \"" + fence + "\" \"" + Host.Hint(fence) + "\"", "release", "wait 1.2");
     }
 
     /// <summary>Asserts that the next button shows and loads the loading screen with this number.</summary>
