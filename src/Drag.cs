@@ -46,8 +46,9 @@ public class Drag : MonoBehaviour
 
     private void OnMouseDrag()
     {
-        // Runs on every drag frame, and Play restarts the clip each time.
-        GameObject.Find("drag_sound").GetComponent<AudioSource>().Play();
+        // Runs on every drag frame; Play would restart the clip, so it starts only when not playing.
+        if (!GameObject.Find("drag_sound").GetComponent<AudioSource>().isPlaying)
+            GameObject.Find("drag_sound").GetComponent<AudioSource>().Play();
 
         Vector3 mousePos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
         Vector3 newPos = Camera.main.ScreenToWorldPoint(mousePos) + offset;

@@ -72,7 +72,8 @@ public class Drag4 : MonoBehaviour
     private void OnMouseDrag()
     {
 
-        GameObject.Find("drag_sound").GetComponent<AudioSource>().Play();
+        if (!GameObject.Find("drag_sound").GetComponent<AudioSource>().isPlaying)
+            GameObject.Find("drag_sound").GetComponent<AudioSource>().Play();
         Vector3 mousePos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
         Vector3 newPos = Camera.main.ScreenToWorldPoint(mousePos) + offset;
         transform.position = newPos;
