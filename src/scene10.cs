@@ -37,9 +37,9 @@ public class scene10 : MonoBehaviour {
 	}
 	public void OnClickDucKs(){
 		GameObject.Find ("hand").GetComponent <SpriteRenderer> ().enabled = false;
-		// duck1 is never cleared in this class. Every tap re-sends the duck to x 21.917 and queues
-		// another camera move.
+		// Cleared on the first tap, so later taps do not re-send the duck or queue camera moves.
 		if (duck1) {
+			duck1 = false;
 			iTween.MoveTo (GameObject.Find ("duck 1"), iTween.Hash ("x", 21.917, "easetype", "linear", "speed", 1.5f));
 			Invoke ("CameraMove",2f);
 		}

@@ -114,6 +114,7 @@ public class scene4 : MonoBehaviour
     {
 
         GameObject.Find("hand").GetComponent<SpriteRenderer>().enabled = false;
+        GameObject.Find("OnBtn").GetComponent<Button>().enabled = false;
         StartMachine();
     }
 
@@ -139,9 +140,9 @@ public class scene4 : MonoBehaviour
 
             GameObject.Find("grains").GetComponent<SpriteRenderer>().sortingOrder = 2;
             iTween.MoveTo(GameObject.Find("grains"), iTween.Hash("y", -.869, "easetype", "linear", "speed", 1f));
-
-            Invoke("StartParticle", 2f);
         }
+
+        Invoke("StartParticle", 2f);
     }
 
     private void StartParticle()

@@ -50,6 +50,7 @@ public class scene7 : MonoBehaviour
         print("machine is Start ");
 
         GameObject.Find("hand").GetComponent<SpriteRenderer>().enabled = false;
+        GameObject.Find("OnMachine").GetComponent<Button>().enabled = false;
         GameObject.Find("yellow-laser").GetComponent<SpriteRenderer>().enabled = true;
         GameObject.Find("yellow-laser (1)").GetComponent<SpriteRenderer>().enabled = true;
 
@@ -67,6 +68,7 @@ public class scene7 : MonoBehaviour
         print("off Machine btn is clicked ");
 
         GameObject.Find("hand (1)").GetComponent<SpriteRenderer>().enabled = false;
+        GameObject.Find("OffMachine").GetComponent<Button>().enabled = false;
         GameObject.Find("yellow-laser").GetComponent<SpriteRenderer>().enabled = false;
         GameObject.Find("yellow-laser (1)").GetComponent<SpriteRenderer>().enabled = false;
         GameObject.Find("red-laser").GetComponent<SpriteRenderer>().enabled = false;

@@ -27,6 +27,7 @@ public class scene9 : MonoBehaviour
 
         print("Machine is Started ");
         GameObject.Find("hand").GetComponent<SpriteRenderer>().enabled = false;
+        GameObject.Find("ON").GetComponent<Button>().enabled = false;
         StartCoroutine("SpringMovement");
         StartCoroutine("DaysCounter");
     }
@@ -95,6 +96,7 @@ public class scene9 : MonoBehaviour
         GameObject.Find("oven timer").GetComponent<AudioSource>().Stop();
 
         GameObject.Find("hand (1)").GetComponent<SpriteRenderer>().enabled = false;
+        GameObject.Find("OFF").GetComponent<Button>().enabled = false;
         GameObject.Find("hand (11)").GetComponent<SpriteRenderer>().enabled = true;
         ShowChicks();
     }
