@@ -54,7 +54,7 @@ public class  MainScene : MonoBehaviour {
 		iTween.RotateBy (GameObject.Find ("feather d 3"),iTween.Hash("x",90f,"looptype",iTween.LoopType.pingPong,"speed",50f));
 		iTween.RotateBy (GameObject.Find("feather-duck 2"),iTween.Hash("x",90f,"looptype",iTween.LoopType.pingPong,"speed",50f));
 		iTween.RotateBy (GameObject.Find ("feather duck 1"),iTween.Hash("x",90f,"looptype",iTween.LoopType.pingPong,"speed",50f));
-		iTween.RotateBy (GameObject.Find ("fan"), iTween.Hash("z",-45f,"speed",50f, "easetyep",iTween.EaseType.linear,"looptype",iTween.LoopType.loop));
+		iTween.RotateBy (GameObject.Find ("fan"), iTween.Hash("z",-45f,"speed",50f, "easetype",iTween.EaseType.linear,"looptype",iTween.LoopType.loop));
 		iTween.MoveTo (GameObject.Find ("feather 2"),iTween.Hash("y",-3.8f,"time",10f,"looptype",iTween.LoopType.loop));
 		iTween.MoveTo (GameObject.Find ("feather 4"),iTween.Hash("y",-3.8f,"time",10f,"looptype",iTween.LoopType.loop));
 	}

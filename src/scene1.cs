@@ -152,9 +152,8 @@ public class scene1 : MonoBehaviour {
 		iTween.MoveTo (GameObject.Find ("duck 3"), iTween.Hash ("x", -2.8, "easetype", iTween.EaseType.linear, "speed", 2f, "OnComplete", "DisapperDcuk3", "OnCompleteTarget", gameObject));
 		iTween.RotateBy (GameObject.Find ("feather d 3"), iTween.Hash ("x", 180, "looptype", iTween.LoopType.loop, "speed", 50f));
 		duck3 = false;
-		// Started from an enumerator rather than by name, so StopCoroutine("MoveFoot3") would not
-		// stop it. It keeps running until this object is destroyed.
-		StartCoroutine (MoveFoot3());
+		// Started by name so that DisapperDcuk3 can stop it with StopCoroutine("MoveFoot3").
+		StartCoroutine ("MoveFoot3");
 	}
 
 	IEnumerator MoveFoot3 (){
@@ -164,7 +163,7 @@ public class scene1 : MonoBehaviour {
 		iTween.RotateTo (GameObject.Find ("right-foot d 3"), iTween.Hash ("z", -15f, "speed", 100f, "easetype", iTween.EaseType.linear));
 		iTween.RotateTo (GameObject.Find ("left-foot d 3"), iTween.Hash ("z", 15f, "speed", 100f, "easetype", iTween.EaseType.linear ));
 		yield return new WaitForSeconds (0.5f);
-		StartCoroutine (MoveFoot3());
+		StartCoroutine ("MoveFoot3");
 	}
 	/// <summary>
 	/// Duck 3's walk ends here. Its animator is turned off, the feather spins faster, the duck
@@ -174,6 +173,7 @@ public class scene1 : MonoBehaviour {
 		GameObject.Find ("duck 3").GetComponent <Animator>().enabled = false;
 		GameObject.Find ("DuckNjaal").GetComponent <AudioSource>().Play ();
 		GameObject.Find ("duck_sound").GetComponent <AudioSource>().Stop ();
+		StopCoroutine ("MoveFoot3");
 
 		iTween.RotateBy(GameObject.Find ("feather d 3"),iTween.Hash("x",190,"looptype",iTween.LoopType.loop,"speed",200f));
 		iTween.RotateTo (GameObject.Find ("duck 3"), iTween.Hash("z",-18.21f, "time",1f,"easetype","linear"));
