@@ -47,8 +47,9 @@ public class Drag : MonoBehaviour
     private void OnMouseDrag()
     {
         // Runs on every drag frame; Play would restart the clip, so it starts only when not playing.
-        if (!GameObject.Find("drag_sound").GetComponent<AudioSource>().isPlaying)
-            GameObject.Find("drag_sound").GetComponent<AudioSource>().Play();
+        AudioSource dragSound = GameObject.Find("drag_sound").GetComponent<AudioSource>();
+        if (!dragSound.isPlaying)
+            dragSound.Play();
 
         Vector3 mousePos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
         Vector3 newPos = Camera.main.ScreenToWorldPoint(mousePos) + offset;

@@ -150,8 +150,9 @@ public class drag2 : MonoBehaviour
     /// </summary>
     private void OnMouseDrag()
     {
-        if (!GameObject.Find("drag_sound").GetComponent<AudioSource>().isPlaying)
-            GameObject.Find("drag_sound").GetComponent<AudioSource>().Play();
+        AudioSource dragSound = GameObject.Find("drag_sound").GetComponent<AudioSource>();
+        if (!dragSound.isPlaying)
+            dragSound.Play();
 
         Vector3 mousePos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
         Vector3 newPos = Camera.main.ScreenToWorldPoint(mousePos) + offset;
