@@ -115,9 +115,9 @@ public class scene2 : MonoBehaviour
         if (gameObject.transform.tag == "particles")
         {
             print("particles " + gameObject.transform.name);
-            GameObject.Find(gameObject.transform.name + "").GetComponent < SpriteRenderer>().enabled = true;
-            GameObject.Find(gameObject.transform.name + "").GetComponent < BoxCollider>().enabled = false;
-            GameObject.Find(gameObject.transform.name + "").GetComponent < BoxCollider>().isTrigger = false;
+            GameObject.Find(gameObject.transform.name).GetComponent < SpriteRenderer>().enabled = true;
+            GameObject.Find(gameObject.transform.name).GetComponent < BoxCollider>().enabled = false;
+            GameObject.Find(gameObject.transform.name).GetComponent < BoxCollider>().isTrigger = false;
             GameManager.Instance.particlecount++;
             if (GameManager.Instance.particlecount >= 29)
             {
@@ -143,9 +143,9 @@ public class scene2 : MonoBehaviour
             print("LEFT FENCE IS COLLIDE");
             GameObject.Find("left hand (0)").GetComponent < SpriteRenderer>().enabled = false;
             GameObject.Find("left hand (01)").GetComponent < SpriteRenderer>().enabled = false;
-            Destroy((UnityEngine.Object)GameObject.Find("left-fence (0)").GetComponent < drag2>());
-            Destroy((UnityEngine.Object)GameObject.Find("left hand (01)").GetComponent < BoxCollider>());
-            Destroy((UnityEngine.Object)GameObject.Find("left-fence (0)").GetComponent < BoxCollider>());
+            Destroy(GameObject.Find("left-fence (0)").GetComponent < drag2>());
+            Destroy(GameObject.Find("left hand (01)").GetComponent < BoxCollider>());
+            Destroy(GameObject.Find("left-fence (0)").GetComponent < BoxCollider>());
             iTween.MoveTo(GameObject.Find("left-fence (0)"), iTween.Hash("x", 8.43, "y", 0.17, "easetype", iTween.EaseType.linear, "speed", 2f));
             GameObject.Find("left hand (1)").GetComponent < SpriteRenderer>().enabled = true;
             GameObject.Find("left-fence (1)").GetComponent < BoxCollider>().enabled = true;
@@ -154,9 +154,9 @@ public class scene2 : MonoBehaviour
         {
             GameObject.Find("left hand (1)").GetComponent < SpriteRenderer>().enabled = false;
             GameObject.Find("left hand (11)").GetComponent < SpriteRenderer>().enabled = false;
-            Destroy((UnityEngine.Object)GameObject.Find("left-fence (1)").GetComponent < drag2>());
-            Destroy((UnityEngine.Object)GameObject.Find("left hand (11)").GetComponent < BoxCollider>());
-            Destroy((UnityEngine.Object)GameObject.Find("left-fence (1)").GetComponent < BoxCollider>());
+            Destroy(GameObject.Find("left-fence (1)").GetComponent < drag2>());
+            Destroy(GameObject.Find("left hand (11)").GetComponent < BoxCollider>());
+            Destroy(GameObject.Find("left-fence (1)").GetComponent < BoxCollider>());
             iTween.MoveTo(GameObject.Find("left-fence (1)"), iTween.Hash("x", 6.91, "y", -2.1741, "easetype", iTween.EaseType.linear, "speed", 2f));
             GameObject.Find("front hand (0)").GetComponent < SpriteRenderer>().enabled = true;
             GameObject.Find("front-fence (0)").GetComponent < BoxCollider>().enabled = true;
@@ -165,9 +165,9 @@ public class scene2 : MonoBehaviour
         {
             GameObject.Find("front hand (0)").GetComponent < SpriteRenderer>().enabled = false;
             GameObject.Find("front hand (01)").GetComponent < SpriteRenderer>().enabled = false;
-            Destroy((UnityEngine.Object)GameObject.Find("front-fence (0)").GetComponent < drag2>());
-            Destroy((UnityEngine.Object)GameObject.Find("front hand (01)").GetComponent < BoxCollider>());
-            Destroy((UnityEngine.Object)GameObject.Find("front-fence (0)").GetComponent < BoxCollider>());
+            Destroy(GameObject.Find("front-fence (0)").GetComponent < drag2>());
+            Destroy(GameObject.Find("front hand (01)").GetComponent < BoxCollider>());
+            Destroy(GameObject.Find("front-fence (0)").GetComponent < BoxCollider>());
             iTween.MoveTo(GameObject.Find("front-fence (0)"), iTween.Hash("x", 7.59, "y", -2.731, "easetype", iTween.EaseType.linear, "speed", 2f));
             GameObject.Find("front hand (1)").GetComponent < SpriteRenderer>().enabled = true;
             GameObject.Find("front-fence (1)").GetComponent < BoxCollider>().enabled = true;
@@ -176,9 +176,9 @@ public class scene2 : MonoBehaviour
         {
             GameObject.Find("front hand (1)").GetComponent < SpriteRenderer>().enabled = false;
             GameObject.Find("front hand (11)").GetComponent < SpriteRenderer>().enabled = false;
-            Destroy((UnityEngine.Object)GameObject.Find("front-fence (1)").GetComponent < drag2>());
-            Destroy((UnityEngine.Object)GameObject.Find("front hand (11)").GetComponent < BoxCollider>());
-            Destroy((UnityEngine.Object)GameObject.Find("front-fence (1)").GetComponent < BoxCollider>());
+            Destroy(GameObject.Find("front-fence (1)").GetComponent < drag2>());
+            Destroy(GameObject.Find("front hand (11)").GetComponent < BoxCollider>());
+            Destroy(GameObject.Find("front-fence (1)").GetComponent < BoxCollider>());
             iTween.MoveTo(GameObject.Find("front-fence (1)"), iTween.Hash("x", 9.7, "y", -2.731, "easetype", iTween.EaseType.linear, "speed", 2f));
             GameObject.Find("front-fence (2)").GetComponent < BoxCollider>().enabled = true;
             GameObject.Find("front hand (2)").GetComponent < SpriteRenderer>().enabled = true;
@@ -187,9 +187,9 @@ public class scene2 : MonoBehaviour
         {
             GameObject.Find("front hand (2)").GetComponent < SpriteRenderer>().enabled = false;
             GameObject.Find("front hand (21)").GetComponent < SpriteRenderer>().enabled = false;
-            Destroy((UnityEngine.Object)GameObject.Find("front-fence (2)").GetComponent < drag2>());
-            Destroy((UnityEngine.Object)GameObject.Find("front hand (21)").GetComponent < BoxCollider>());
-            Destroy((UnityEngine.Object)GameObject.Find("front-fence (2)").GetComponent < BoxCollider>());
+            Destroy(GameObject.Find("front-fence (2)").GetComponent < drag2>());
+            Destroy(GameObject.Find("front hand (21)").GetComponent < BoxCollider>());
+            Destroy(GameObject.Find("front-fence (2)").GetComponent < BoxCollider>());
             iTween.MoveTo(GameObject.Find("front-fence (2)"), iTween.Hash("x", 11.8, "y", -2.73, "easetype", iTween.EaseType.linear, "speed", 2f));
             GameObject.Find("front hand (3)").GetComponent < SpriteRenderer>().enabled = true;
             GameObject.Find("front-fence (3)").GetComponent < BoxCollider>().enabled = true;
@@ -198,9 +198,9 @@ public class scene2 : MonoBehaviour
         {
             GameObject.Find("front hand (3)").GetComponent < SpriteRenderer>().enabled = false;
             GameObject.Find("front hand (31)").GetComponent < SpriteRenderer>().enabled = false;
-            Destroy((UnityEngine.Object)GameObject.Find("front-fence (3)").GetComponent < drag2>());
-            Destroy((UnityEngine.Object)GameObject.Find("front hand (31)").GetComponent < BoxCollider>());
-            Destroy((UnityEngine.Object)GameObject.Find("front-fence (3)").GetComponent < BoxCollider>());
+            Destroy(GameObject.Find("front-fence (3)").GetComponent < drag2>());
+            Destroy(GameObject.Find("front hand (31)").GetComponent < BoxCollider>());
+            Destroy(GameObject.Find("front-fence (3)").GetComponent < BoxCollider>());
             iTween.MoveTo(GameObject.Find("front-fence (3)"), iTween.Hash("x", 13.913, "y", -2.73, "easetype", iTween.EaseType.linear, "speed", 2f));
             Invoke("Moveground", 1f);
         }
@@ -208,9 +208,9 @@ public class scene2 : MonoBehaviour
         {
             GameObject.Find("front hand (4)").GetComponent < SpriteRenderer>().enabled = false;
             GameObject.Find("front hand (41)").GetComponent < SpriteRenderer>().enabled = false;
-            Destroy((UnityEngine.Object)GameObject.Find("front-fence (4)").GetComponent < drag2>());
-            Destroy((UnityEngine.Object)GameObject.Find("front hand (41)").GetComponent < BoxCollider>());
-            Destroy((UnityEngine.Object)GameObject.Find("front-fence (4)").GetComponent < BoxCollider>());
+            Destroy(GameObject.Find("front-fence (4)").GetComponent < drag2>());
+            Destroy(GameObject.Find("front hand (41)").GetComponent < BoxCollider>());
+            Destroy(GameObject.Find("front-fence (4)").GetComponent < BoxCollider>());
             iTween.MoveTo(GameObject.Find("front-fence (4)"), iTween.Hash("x", 16, "y", -2.73, "easetype", iTween.EaseType.linear, "speed", 2f));
             GameObject.Find("front-fence (5)").GetComponent < BoxCollider>().enabled = true;
             GameObject.Find("front hand (5)").GetComponent < SpriteRenderer>().enabled = true;
@@ -219,9 +219,9 @@ public class scene2 : MonoBehaviour
         {
             GameObject.Find("front hand (5)").GetComponent < SpriteRenderer>().enabled = false;
             GameObject.Find("front hand (51)").GetComponent < SpriteRenderer>().enabled = false;
-            Destroy((UnityEngine.Object)GameObject.Find("front-fence (5)").GetComponent < drag2>());
-            Destroy((UnityEngine.Object)GameObject.Find("front hand (51)").GetComponent < BoxCollider>());
-            Destroy((UnityEngine.Object)GameObject.Find("front-fence (5)").GetComponent < BoxCollider>());
+            Destroy(GameObject.Find("front-fence (5)").GetComponent < drag2>());
+            Destroy(GameObject.Find("front hand (51)").GetComponent < BoxCollider>());
+            Destroy(GameObject.Find("front-fence (5)").GetComponent < BoxCollider>());
             iTween.MoveTo(GameObject.Find("front-fence (5)"), iTween.Hash("x", 18.1, "y", -2.73, "easetype", iTween.EaseType.linear, "speed", 2f));
             GameObject.Find("right hand (0)").GetComponent < SpriteRenderer>().enabled = true;
             GameObject.Find("right-fence (0)").GetComponent < BoxCollider>().enabled = true;
@@ -230,9 +230,9 @@ public class scene2 : MonoBehaviour
         {
             GameObject.Find("right hand (0)").GetComponent < SpriteRenderer>().enabled = false;
             GameObject.Find("right hand (01)").GetComponent < SpriteRenderer>().enabled = false;
-            Destroy((UnityEngine.Object)GameObject.Find("right-fence (0)").GetComponent < drag2>());
-            Destroy((UnityEngine.Object)GameObject.Find("right hand (01)").GetComponent < BoxCollider>());
-            Destroy((UnityEngine.Object)GameObject.Find("right-fence (0)").GetComponent < BoxCollider>());
+            Destroy(GameObject.Find("right-fence (0)").GetComponent < drag2>());
+            Destroy(GameObject.Find("right hand (01)").GetComponent < BoxCollider>());
+            Destroy(GameObject.Find("right-fence (0)").GetComponent < BoxCollider>());
             iTween.MoveTo(GameObject.Find("right-fence (0)"), iTween.Hash("x", 18.761, "y", -1.73, "easetype", iTween.EaseType.linear, "speed", 2f));
             GameObject.Find("right hand (1)").GetComponent < SpriteRenderer>().enabled = true;
             GameObject.Find("right-fence (1)").GetComponent < BoxCollider>().enabled = true;
@@ -241,9 +241,9 @@ public class scene2 : MonoBehaviour
         {
             GameObject.Find("right hand (1)").GetComponent < SpriteRenderer>().enabled = false;
             GameObject.Find("right hand (11)").GetComponent < SpriteRenderer>().enabled = false;
-            Destroy((UnityEngine.Object)GameObject.Find("right-fence (1)").GetComponent < drag2>());
-            Destroy((UnityEngine.Object)GameObject.Find("right hand (11)").GetComponent < BoxCollider>());
-            Destroy((UnityEngine.Object)GameObject.Find("right-fence (1)").GetComponent < BoxCollider>());
+            Destroy(GameObject.Find("right-fence (1)").GetComponent < drag2>());
+            Destroy(GameObject.Find("right hand (11)").GetComponent < BoxCollider>());
+            Destroy(GameObject.Find("right-fence (1)").GetComponent < BoxCollider>());
             iTween.MoveTo(GameObject.Find("right-fence (1)"), iTween.Hash("x", 17.96, "y", -0.51, "easetype", iTween.EaseType.linear, "speed", 2f));
             GameObject.Find("right hand (2)").GetComponent < SpriteRenderer>().enabled = true;
             GameObject.Find("right-fence (2)").GetComponent < BoxCollider>().enabled = true;
@@ -252,9 +252,9 @@ public class scene2 : MonoBehaviour
         {
             GameObject.Find("right hand (2)").GetComponent < SpriteRenderer>().enabled = false;
             GameObject.Find("right hand (21)").GetComponent < SpriteRenderer>().enabled = false;
-            Destroy((UnityEngine.Object)GameObject.Find("right-fence (2)").GetComponent < drag2>());
-            Destroy((UnityEngine.Object)GameObject.Find("right hand (21)").GetComponent < BoxCollider>());
-            Destroy((UnityEngine.Object)GameObject.Find("right-fence (2)").GetComponent < BoxCollider>());
+            Destroy(GameObject.Find("right-fence (2)").GetComponent < drag2>());
+            Destroy(GameObject.Find("right hand (21)").GetComponent < BoxCollider>());
+            Destroy(GameObject.Find("right-fence (2)").GetComponent < BoxCollider>());
             iTween.MoveTo(GameObject.Find("right-fence (2)"), iTween.Hash("x", 17.57, "y", 0.1, "easetype", iTween.EaseType.linear, "speed", 2f));
             Invoke("ShwoBalcha", 1f);
         }
