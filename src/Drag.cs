@@ -38,7 +38,7 @@ public class Drag : MonoBehaviour
         if (gameObject.transform.tag == "egg")
         {
             // Raise the egg above other sprites while held; OnMouseUp sets it back to 5.
-            GameObject.Find(gameObject.transform.name + "").GetComponent<SpriteRenderer>().sortingOrder = 9;
+            GameObject.Find(gameObject.transform.name).GetComponent<SpriteRenderer>().sortingOrder = 9;
 
 
         }
@@ -62,7 +62,7 @@ public class Drag : MonoBehaviour
 
         if (gameObject.transform.tag == "egg")
         {
-            GameObject.Find(gameObject.transform.name + "").GetComponent<SpriteRenderer>().sortingOrder = 9;
+            GameObject.Find(gameObject.transform.name).GetComponent<SpriteRenderer>().sortingOrder = 9;
 
 
             // Egg (n) hides hint hand (n). Both names must exist in the scene, or GameObject.Find
@@ -113,7 +113,7 @@ public class Drag : MonoBehaviour
 
         if (gameObject.transform.tag == "egg")
         {
-            GameObject.Find(gameObject.transform.name + "").GetComponent<SpriteRenderer>().sortingOrder = 5;
+            GameObject.Find(gameObject.transform.name).GetComponent<SpriteRenderer>().sortingOrder = 5;
 
 
         }
