@@ -55,47 +55,47 @@ public class scene4 : MonoBehaviour
 
 
 
-    IEnumerator RotateBowl(string bb, string st2, float y, string nxtbowl)
+    IEnumerator RotateBowl(string bowlName, string foodName, float y, string nextBowlName)
     {
-        Destroy(GameObject.Find(bb).GetComponent<Drag4>());
+        Destroy(GameObject.Find(bowlName).GetComponent<Drag4>());
         yield return new WaitForSeconds(.5f);
-        iTween.RotateTo(GameObject.Find(bb), iTween.Hash("z", -37, "speed", 50, "easetype", iTween.EaseType.linear));
+        iTween.RotateTo(GameObject.Find(bowlName), iTween.Hash("z", -37, "speed", 50, "easetype", iTween.EaseType.linear));
         yield return new WaitForSeconds(.8f);
-        iTween.MoveTo(GameObject.Find(st2), iTween.Hash("x", -1.917, "time", 0.5f));
+        iTween.MoveTo(GameObject.Find(foodName), iTween.Hash("x", -1.917, "time", 0.5f));
 
         yield return new WaitForSeconds(.6f);
-        GameObject.Find(st2).GetComponent<SpriteRenderer>().sortingOrder = 4;
-        iTween.MoveTo(GameObject.Find(st2), iTween.Hash("y", y, "easetype", iTween.EaseType.linear, "time", 1f));
-        GameObject.Find(st2).transform.parent = GameObject.Find("Main").transform;
+        GameObject.Find(foodName).GetComponent<SpriteRenderer>().sortingOrder = 4;
+        iTween.MoveTo(GameObject.Find(foodName), iTween.Hash("y", y, "easetype", iTween.EaseType.linear, "time", 1f));
+        GameObject.Find(foodName).transform.parent = GameObject.Find("Main").transform;
         yield return new WaitForSeconds(1f);
-        iTween.MoveTo(GameObject.Find(bb), iTween.Hash("x", -6, "speed", 7f));
+        iTween.MoveTo(GameObject.Find(bowlName), iTween.Hash("x", -6, "speed", 7f));
 
 
-        if (bb == "bowl (1)")
+        if (bowlName == "bowl (1)")
         {
             GameObject.Find("bread_drop").GetComponent<AudioSource>().Play();
             GameObject.Find("hand (2)").GetComponent<SpriteRenderer>().enabled = true;
         }
-        if (bb == "bowl (2)")
+        if (bowlName == "bowl (2)")
         {
             GameObject.Find("grains drop (1)").GetComponent<AudioSource>().Play();
             GameObject.Find("hand (3)").GetComponent<SpriteRenderer>().enabled = true;
         }
-        if (bb == "bowl (3)")
+        if (bowlName == "bowl (3)")
         {
             GameObject.Find("vegitable_drop").GetComponent<AudioSource>().Play();
             GameObject.Find("hand (4)").GetComponent<SpriteRenderer>().enabled = true;
         }
-        if (bb == "bowl (4)")
+        if (bowlName == "bowl (4)")
         {
             GameObject.Find("warms_drop").GetComponent<AudioSource>().Play();
             GameObject.Find("hand (5)").GetComponent<SpriteRenderer>().enabled = true;
         }
-        if (bb == "bowl (5)")
+        if (bowlName == "bowl (5)")
         {
             GameObject.Find("dough_drop").GetComponent<AudioSource>().Play();
         }
-        if (nxtbowl == string.Empty)
+        if (nextBowlName == string.Empty)
         {
             print("this is last bowls ");
             GameObject.Find("hand").GetComponent<SpriteRenderer>().enabled = true;
@@ -103,7 +103,7 @@ public class scene4 : MonoBehaviour
         }
         else
         {
-            GameObject.Find(nxtbowl).GetComponent<BoxCollider>().enabled = true;
+            GameObject.Find(nextBowlName).GetComponent<BoxCollider>().enabled = true;
         }
 
     }
