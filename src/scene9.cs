@@ -110,9 +110,8 @@ public class scene9 : MonoBehaviour
         for (int i = 1; i <= 7; i++)
         {
 
-            string nam = "crakes (" + (i - 1) + ")";
             GameObject.Find("Egg (" + i + ")").SetActive(false);
-            GameObject.Find(nam).GetComponent<SpriteRenderer>().enabled = false;
+            GameObject.Find("crakes (" + (i - 1) + ")").GetComponent<SpriteRenderer>().enabled = false;
             iTween.Stop(GameObject.Find("spring" + i));
 
             GameObject.Find("chk ("+(i-1)+")").GetComponent<SpriteRenderer>().enabled = true;
