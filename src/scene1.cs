@@ -148,7 +148,6 @@ public class scene1 : MonoBehaviour {
 	}
 	void MoveDuck3 (){
 		GameObject.Find ("duck 3").GetComponent <Animator>().enabled = true;
-		GameObject.Find ("duck 3").GetComponent <Animator>().enabled = true;
 		iTween.MoveTo (GameObject.Find ("duck 3"), iTween.Hash ("x", -2.8, "easetype", iTween.EaseType.linear, "speed", 2f, "OnComplete", "DisapperDcuk3", "OnCompleteTarget", gameObject));
 		iTween.RotateBy (GameObject.Find ("feather d 3"), iTween.Hash ("x", 180, "looptype", iTween.LoopType.loop, "speed", 50f));
 		duck3 = false;
